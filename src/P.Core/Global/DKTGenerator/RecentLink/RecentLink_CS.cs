@@ -118,7 +118,7 @@ using Artech.Helper;
 		
 		public virtual void RenderCode(TextWriter writer)
 		{
-			bool bEnableBackLink	= Global.AttributeValue(Node,  "backLink") != "Enabled";
+			bool bEnableBackLink	= Global.AttributeValue(Node,  "backLink") == "Enabled";
 			bool bResetBackLink		= Global.AttributeValue(Node,  "backLinkReset").ToLower() == "true";
 			bool bShowBackLink		= Global.AttributeValue(Node,  "backLinkView").ToLower() == "true";
 			
