@@ -30,25 +30,16 @@ namespace PuntoExe.Patterns.PXWorkWith
 		public T GetElement<T>(PatternInstanceElement element) where T : SectionElement
 		{
 			XmlNode node = m_Instance.PatternPart.ToXmlDocument().SelectSingleNode(element.InternalPath);
-			SectionElement section = node.Name == "grid" ? new UGridElement(node) : new SectionElement(node);
+			SectionElement section = node.Name == "grid" ? new UGridElement() : new SectionElement();
 			return (T)section;
 		}
 	}
 
 	public class SectionElement
 	{
-		public SectionElement(XmlNode node)
-		{
-			Node = node;
-		}
-
-		public XmlNode Node { get; }
 	}
 
 	public class UGridElement : SectionElement
 	{
-		public UGridElement(XmlNode node) : base(node)
-		{
-		}
 	}
 }
