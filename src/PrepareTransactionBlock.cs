@@ -201,11 +201,11 @@ using Artech.Helper;
 			PropertyTable propTable = new PropertyTable();
 				PropertySpec propspec;
 				propspec = new PropertySpec("Transaction", typeof(XmlNode), "", "");
-				((Artech.Helper.PropertyBag)propTable).Properties.Add(propspec);
+				propTable.Properties.Add(propspec);
 				propspec = new PropertySpec("CallerIsRecord", typeof(bool), "", "");
-				((Artech.Helper.PropertyBag)propTable).Properties.Add(propspec);
+				propTable.Properties.Add(propspec);
 				propspec = new PropertySpec("ParameterList", typeof(ParameterList), "", "");
-				((Artech.Helper.PropertyBag)propTable).Properties.Add(propspec);
+				propTable.Properties.Add(propspec);
 			return propTable;
 		}
 	}

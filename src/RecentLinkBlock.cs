@@ -189,9 +189,9 @@ using Artech.Helper;
 			PropertyTable propTable = new PropertyTable();
 				PropertySpec propspec;
 				propspec = new PropertySpec("Node", typeof(XmlNode), "", "");
-				((Artech.Helper.PropertyBag)propTable).Properties.Add(propspec);
+				propTable.Properties.Add(propspec);
 				propspec = new PropertySpec("ObjType", typeof(Global.ObjType), "", "");
-				((Artech.Helper.PropertyBag)propTable).Properties.Add(propspec);
+				propTable.Properties.Add(propspec);
 			return propTable;
 		}
 	}

@@ -193,7 +193,7 @@ m_GridConditions.SetProperty("Instance",iPXWW);
 m_GridConditions.SetProperty("GridElement",Grid);
 m_GridConditions.SetProperty("GridNode",GridNode);
 
-   ((Template)m_GridConditions).Render(this.Response,ref m_NewLinePending);
+   m_GridConditions.Render(this.Response,ref m_NewLinePending);
 }
 
 		}
@@ -660,7 +660,7 @@ foreach( XmlNode node in Node.SelectNodes(XPath) )
       {
          Attribute attr = Attribute.Get(KBModel, DescriptionAttribute);
          
-         if ((KBObject)attr != null)
+         if (attr != null)
          {
             RuntimeControlType ct = attr.GetPropertyValue<RuntimeControlType>("ControlType");
             IsOK = ct != RuntimeControlType.None && ct != RuntimeControlType.Label;
