@@ -740,8 +740,7 @@ Write(writer,@"
 			pt.Properties.Add(ps);
 			ps = new PropertySpec("Indentation", typeof(int), "","");
 			pt.Properties.Add(ps);
-			int _Indentation = 0;
-			pt["Indentation"] = _Indentation;
+			pt["Indentation"] = 0;
 			ps = new PropertySpec("KBModel", typeof(KBModel), "","");
 			pt.Properties.Add(ps);
 			ps = new PropertySpec("ClickEvent", typeof(bool), "","");
