@@ -185,7 +185,7 @@ using Artech.Helper;
 
 			Write(writer, "\r\n    ");
 			Write(writer, "&Session.Set(!\"");
-			Write(writer, "TrnContext");
+			Write(writer, Constants.SessionKey.TrnContext);
 			Write(writer, "\", &TrnContext.ToXml())\r\n");
 		}
 
